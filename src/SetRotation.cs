@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class SetRotation : MonoBehaviour {
+	
+	void OnTriggerEnter(Collider Col){
+		if (Col.gameObject.tag == "Player") {
+			Debug.Log("rotate");
+			// Rotate adds to the current heading rather than setting it, so the result depends on
+			// earlier triggers.
+			if (tag == "Front") {
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,180,0);
+			}
+			else if (tag == "Back"){
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,90,0);
+
+			}
+			else if (tag == "Right"){
+				// A zero rotation leaves the slide unchanged.
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,0,0);
+				
+			}
+			else if (tag == "Left"){
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,270,0);
+				
+			}
+		}
+	}
+}
