@@ -9,9 +9,9 @@ using System.Reflection;
 namespace UnityEngine {
 	// The engine's frame loop, which Unity's API doesn't have.
 	public static class Engine {
-		internal static List<GameObject> scene = new List<GameObject>();
-		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-		static List<(MonoBehaviour owner, IEnumerator routine, float at)> waiting = new List<(MonoBehaviour, IEnumerator, float)>();
+		internal static List<GameObject> scene = new();
+		static HashSet<MonoBehaviour> started = new();
+		static List<(MonoBehaviour owner, IEnumerator routine, float at)> waiting = new();
 		static float time;
 
 		public static void Step(float deltaTime) {
@@ -52,7 +52,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public string tag;
 		public Transform transform;
-		internal List<Component> components = new List<Component>();
+		internal List<Component> components = new();
 
 		public GameObject(string name) {
 			this.name = name;
@@ -111,9 +111,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { public bool enabled = true; }
 
 	public class MonoBehaviour : Behaviour {
 		// Runs to the first yield at once; the frame step resumes it.
@@ -144,11 +142,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 
-		public Vector3(float x, float y, float z) {
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
+		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -163,65 +157,37 @@ namespace UnityEngine {
 		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
 	}
 
-	public static class Time {
-		public static float deltaTime;
-	}
+	public static class Time { public static float deltaTime; }
 
 	public static class Random {
-		static System.Random random = new System.Random();
-
+		static System.Random random = new();
 		// The max is left out.
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
 
-	public static class Debug {
-		public static void Log(object message) => Console.WriteLine(message);
-	}
+	public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
 
 	public class WaitForSeconds {
 		internal float seconds;
-
-		public WaitForSeconds(float seconds) {
-			this.seconds = seconds;
-		}
+		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
 	public class RequireComponent : Attribute {
 		internal Type type;
-
-		public RequireComponent(Type type) {
-			this.type = type;
-		}
+		public RequireComponent(Type type) => this.type = type;
 	}
 
 	public class Collider : Component { }
 
 	public class CharacterController : Collider {
-		public void SimpleMove(Vector3 speed) {
-			transform.position = transform.position + new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
-		}
+		public void SimpleMove(Vector3 speed) => transform.position = transform.position + new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
 	}
-
-	public class ControllerColliderHit {
-		public GameObject gameObject;
-	}
-
-	public class Collision {
-		public GameObject gameObject;
-	}
-
-	public class Rigidbody : Component {
-		public bool useGravity = true;
-	}
-
-	public class Renderer : Component {
-		public Material material;
-	}
-
+	public class ControllerColliderHit { public GameObject gameObject; }
+	public class Collision { public GameObject gameObject; }
+	public class Rigidbody : Component { public bool useGravity = true; }
+	public class Renderer : Component { public Material material; }
 	public class MeshRenderer : Renderer { }
-
 	public class Material : Object { }
-
 	public class AudioClip : Object { }
 
 	// There is no audio device: it prints which clip plays.
