@@ -1,5 +1,5 @@
-// Does the engine's part of starting the game's scripts: it builds the scenes, runs frames of one
-// second and delivers the player's contacts along a short walk, printing what changed.
+// Does the engine's part: builds the scenes, runs frames of one second and delivers the player's
+// contacts along a short walk.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,7 +25,7 @@ var ui = New("InventoryUI");
 ui.AddComponent<Inventory>();
 for (int i = 1; i <= 4; i++) {
 	New("VialTexture" + i, null, ui).AddComponent<RawImage>().enabled = false;
-	New("Vial" + i).AddComponent<PickUp>().pick = i == 1 ? new AudioClip { name = "pick" } : null;
+	New("Vial" + i).AddComponent<PickUp>().pick = new AudioClip { name = "pick" };
 }
 foreach (var name in new[] { "Cube1", "Cube2" }) {
 	var cube = New(name, name);
@@ -69,10 +69,10 @@ void Frame(string what, Action contact) {
 	Engine.Step(1);
 	foreach (var name in "Player VialTexture1 VialTexture2 VialTexture3 VialTexture4 Vial1 Vial2 Vial3 Vial4 Cube1 Cube2 Check PitfallFloor SelectFloor Spinner FallingBlock NPC Slide".Split(' ')) {
 		var go = GameObject.Find(name);
-		string now = go == null ? "removed" : $"at {go.transform.position}, heading {go.transform.eulerAngles.y:F0}"
-			+ (go.GetComponent<Renderer>() is Renderer r ? $", {r.material?.name}" : "")
-			+ (go.GetComponent<Rigidbody>() is Rigidbody b ? $", gravity {(b.useGravity ? "on" : "off")}" : "")
-			+ (go.GetComponent<RawImage>() is RawImage image ? (image.enabled ? ", shown" : ", hidden") : "");
+		string now = go == null ? "removed" : $"{go.transform.position} {go.transform.eulerAngles.y:F0}°"
+			+ (go.GetComponent<Renderer>() is Renderer r ? " " + r.material?.name : "")
+			+ (go.GetComponent<Rigidbody>() is Rigidbody b ? " gravity " + b.useGravity : "")
+			+ (go.GetComponent<RawImage>() is RawImage image ? " shown " + image.enabled : "");
 		if (!before.TryGetValue(name, out var was) || was != now)
 			Console.WriteLine($"\t{name} {now}");
 		before[name] = now;

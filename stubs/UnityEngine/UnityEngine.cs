@@ -1,5 +1,4 @@
-// Stands in for the Unity engine: a plain scene of objects and scripts, stepped one frame at a time.
-// No physics, rendering or sound: contacts come through SendMessage.
+// Stands in for the Unity engine: a scene stepped a frame at a time; no physics, rendering or sound.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +21,6 @@ namespace UnityEngine {
 				if (started.Add(s)) Call(s, "Start");
 			foreach (var s in scripts)
 				Call(s, "Update");
-			// A destroyed object's coroutines are dropped unresumed.
 			foreach (var w in waiting.ToList())
 				if (w.at <= time && waiting.Remove(w) && scene.Contains(w.owner.gameObject)) Run(w.owner, w.routine);
 		}
@@ -103,12 +101,8 @@ namespace UnityEngine {
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
 		// The object itself first, then its children.
-		public T GetComponentInChildren<T>() {
-			T found = GetComponent<T>();
-			foreach (var child in Engine.scene.Where(g => g.transform.parent == transform))
-				if (found == null) found = child.transform.GetComponentInChildren<T>();
-			return found;
-		}
+		public T GetComponentInChildren<T>() where T : Component => GetComponent<T>()
+			?? Engine.scene.Where(g => g.transform.parent == transform).Select(g => g.transform.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 	}
 
 	public class Behaviour : Component { public bool enabled = true; }
@@ -207,7 +201,7 @@ namespace UnityEngine {
 
 		public static void Quit() {
 			quit = true;
-			Console.WriteLine("Application.Quit: the game quits");
+			Console.WriteLine("The game quits");
 		}
 	}
 }
