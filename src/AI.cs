@@ -28,6 +28,12 @@ public class AI : MonoBehaviour {
 		yAngle = Random.Range(0,361);
 		transform.Rotate (0,yAngle,0);
 		}
+	//turns round at an obstacle
+	void OnControllerColliderHit(ControllerColliderHit hit){
+		if (hit.gameObject.tag == "Obstacle") {
+			obstacleWait();
+		}
+	}
 	void obstacleWait(){
 		yAngle = 180;
 		transform.Rotate(0,yAngle,0);

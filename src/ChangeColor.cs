@@ -19,9 +19,8 @@ public class ChangeColor : MonoBehaviour {
 	//below object are changed color
 	void OnTriggerExit(Collider Col){
 		if (Col.gameObject.tag == "Player") {
-			// This can reach 3 for one frame; Update wraps it back to 0 only after the material
-			// check.
-			cubeColor = cubeColor + 1;
+			//Color number is “0,1,2” below 3.
+			cubeColor = (cubeColor + 1) % 3;
 
 		}
 		
@@ -38,12 +37,5 @@ public class ChangeColor : MonoBehaviour {
 		} else if (cubeColor == 2) {
 			GetComponent<MeshRenderer> ().material = Yellow;
 		} 
-		
-		//Color number is “0,1,2” below 3.
-		if (cubeColor >= 3) {
-			// The wrap sits after the material check, so a value of 3 keeps the old material until
-			// the next frame.
-			cubeColor = 0;
-		}
 	}
 }

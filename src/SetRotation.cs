@@ -11,12 +11,11 @@ public class SetRotation : MonoBehaviour {
 				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,180,0);
 			}
 			else if (tag == "Back"){
-				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,90,0);
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,0,0);
 
 			}
 			else if (tag == "Right"){
-				// A zero rotation leaves the slide unchanged.
-				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,0,0);
+				GameObject.FindWithTag("slide").GetComponent<Transform>().Rotate(0,90,0);
 				
 			}
 			else if (tag == "Left"){

@@ -7,14 +7,14 @@ using Xunit;
 // The scene is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Drives the scripts as the engine would: objects, AddComponent, frame steps and SendMessage.
+// Drives the scripts as the engine would.
 public class MazeTests {
 	readonly Collider player, other;
 
 	public MazeTests() {
 		Application.LoadLevel("Menu");
 		player = New("Player", "Player").AddComponent<Collider>();
-		other = New("Crate", "Untagged").AddComponent<Collider>();
+		other = New("Crate").AddComponent<Collider>();
 	}
 
 	static GameObject New(string name, string tag = null) => new GameObject(name) { tag = tag };
@@ -30,13 +30,38 @@ public class MazeTests {
 	}
 
 	[Fact]
-	public void AIFacesAHeadingAndWalksAlongIt() {
+	public void AIWalksAlongItsHeadingAndTurnsRoundAtObstacles() {
 		var npc = New("NPC").AddComponent<AI>();
 		Engine.Step(0.5f);
-		float heading = npc.transform.eulerAngles.y * MathF.PI / 180;
-		Assert.InRange(npc.transform.eulerAngles.y, 0, 360);
-		Assert.Equal(0.8f * MathF.Sin(heading), npc.transform.position.x, 3);
-		Assert.Equal(0.8f * MathF.Cos(heading), npc.transform.position.z, 3);
+		var t = npc.transform;
+		float heading = t.eulerAngles.y;
+		Assert.InRange(heading, 0, 360);
+		Assert.Equal(0.8f * MathF.Sin(heading * MathF.PI / 180), t.position.x, 3);
+		Assert.Equal(0.8f * MathF.Cos(heading * MathF.PI / 180), t.position.z, 3);
+		npc.gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = other.gameObject });
+		Assert.Equal(heading, t.eulerAngles.y);
+		npc.gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = New("Obstacle", "Obstacle") });
+		Assert.Equal((heading + 180) % 360, t.eulerAngles.y, 3);
+		Engine.Step(0.5f);
+		Assert.Equal(0, t.position.x, 3);
+		Assert.Equal(0, t.position.z, 3);
+	}
+
+	[Fact]
+	public void LeavingACubeTurnsItBlueRedYellowBlue() {
+		var cube = New("Cube1", "Cube1");
+		var renderer = cube.AddComponent<MeshRenderer>();
+		var color = cube.AddComponent<ChangeColor>();
+		(color.Blue, color.Red, color.Yellow) = (Mat("Blue"), Mat("Red"), Mat("Yellow"));
+		Engine.Step(1);
+		color.cubeColor = 0;
+		foreach (var (value, name) in new[] { (1, "Red"), (2, "Yellow"), (0, "Blue") }) {
+			cube.SendMessage("OnTriggerExit", other);
+			cube.SendMessage("OnTriggerExit", player);
+			Assert.Equal(value, color.cubeColor);
+			Engine.Step(1);
+			Assert.Equal(name, renderer.material.name);
+		}
 	}
 
 	[Fact]
@@ -88,6 +113,20 @@ public class MazeTests {
 		slide.SendMessage("OnCollisionEnter", new Collision { gameObject = New("Obstacle", "Obstacle") });
 		Engine.Step(1);
 		Assert.Equal(1, slide.transform.position.z, 3);
+	}
+
+	[Fact]
+	public void PadsTurnTheSlideByTheirHeadings() {
+		var slide = New("Slide", "slide").transform;
+		foreach (var (pad, turn) in new[] { ("Front", 180), ("Back", 0), ("Right", 90), ("Left", 270) }) {
+			var go = New(pad, pad);
+			go.AddComponent<SetRotation>();
+			float heading = slide.eulerAngles.y;
+			go.SendMessage("OnTriggerEnter", other);
+			Assert.Equal(heading, slide.eulerAngles.y);
+			go.SendMessage("OnTriggerEnter", player);
+			Assert.Equal((heading + turn) % 360, slide.eulerAngles.y);
+		}
 	}
 
 	[Fact]
