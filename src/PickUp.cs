@@ -12,7 +12,7 @@ public class PickUp : MonoBehaviour {
 		if (col.gameObject.tag == "Player") {
 			// Only Vial1 plays the pickup sound; the other vials are silent.
 			if (gameObject.name == "Vial1"){
-				audio.PlayOneShot (pick, 0.7f);
+				AudioSource.PlayClipAtPoint (pick, transform.position, 0.7f);
 				// Setting vialNum first matters because vialPickUp reads it to pick the slot.
 				GameObject.Find("InventoryUI").GetComponent<Inventory>().vialNum = 1;
 				GameObject.Find("InventoryUI").GetComponent<Inventory>().vialPickUp();

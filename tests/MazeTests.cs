@@ -125,7 +125,7 @@ public class MazeTests {
 			go.SendMessage("OnTriggerEnter", other);
 			Assert.Equal(heading, slide.eulerAngles.y);
 			go.SendMessage("OnTriggerEnter", player);
-			Assert.Equal((heading + turn) % 360, slide.eulerAngles.y);
+			Assert.Equal(turn, slide.eulerAngles.y);
 		}
 	}
 

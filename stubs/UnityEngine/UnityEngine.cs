@@ -96,7 +96,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
-		public AudioSource audio => GetComponent<AudioSource>();
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
@@ -186,7 +185,7 @@ namespace UnityEngine {
 
 	// There is no audio device: it prints which clip plays.
 	public class AudioSource : Behaviour {
-		public void PlayOneShot(AudioClip clip, float volumeScale) => Console.WriteLine($"AudioSource plays {clip.name} at volume {volumeScale}");
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) => Console.WriteLine($"AudioSource plays {clip.name} at {position}, volume {volume}");
 	}
 
 	public static class Application {
