@@ -31,10 +31,10 @@ public class AI : MonoBehaviour {
 	//turns round at an obstacle
 	void OnControllerColliderHit(ControllerColliderHit hit){
 		if (hit.gameObject.tag == "Obstacle") {
-			obstacleWait();
+			turnRound();
 		}
 	}
-	void obstacleWait(){
+	void turnRound(){
 		yAngle = 180;
 		transform.Rotate(0,yAngle,0);
 		speed = walk;
