@@ -17,8 +17,7 @@ public class Teleports : MonoBehaviour {
 			dest = destination.transform.position;
 			// Position is set directly, so a CharacterController may override it during its own
 			// move.
-			Col.transform.position 
-			=  new Vector3(dest.x, dest.y, dest.z);
+			Col.transform.position = dest;
 		}
 	}
 }
